@@ -68,7 +68,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string MigrationLogDatabaseConnectionString
         {
-            get { return this.GetSettingValueOrDefault<string>("migrationLogDatabaseConnectionString"); }
+            get { return this.GetSettingValueOrDefault("migrationLogDatabaseConnectionString"); }
         }
 
         public string ValnevikIdentityProviderUrl
@@ -79,31 +79,31 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string CompanyFileConnectionStringFormat
         {
-            get { return this.GetSettingValueOrDefault<string>("companyFileConnectionStringFormat"); }
+            get { return this.GetSettingValueOrDefault("companyFileConnectionStringFormat"); }
         }
 
         public string SchemaStorageConnectionString
         {
             // A value set from the secret vault takes precedence; while nothing has been assigned,
             // the plain setting is read instead.
-            get { return _schemaStorageConnectionString ?? this.GetSettingValueOrDefault<string>("schemaStorageConnectionString"); }
+            get { return _schemaStorageConnectionString ?? this.GetSettingValueOrDefault("schemaStorageConnectionString"); }
             // Assigning null restores the fallback to the configuration setting.
             set { _schemaStorageConnectionString = value; }
         }
 
         public string SchemaBlobContainerName
         {
-            get { return this.GetSettingValueOrDefault<string>("schemaBlobContainerName"); }
+            get { return this.GetSettingValueOrDefault("schemaBlobContainerName"); }
         }
 
         public string SchemaBlobNamePrefix
         {
-            get { return this.GetSettingValueOrDefault<string>("schemaBlobNamePrefix"); }
+            get { return this.GetSettingValueOrDefault("schemaBlobNamePrefix"); }
         }
 
         public string DefaultDataBlobNamePrefix
         {
-            get { return this.GetSettingValueOrDefault<string>("defaultDataBlobNamePrefix"); }
+            get { return this.GetSettingValueOrDefault("defaultDataBlobNamePrefix"); }
         }
 
         public int DatabaseOpenRetryCount
@@ -171,12 +171,12 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string PasswordCertificateThumbPrint
         {
-            get { return this.GetSettingValueOrDefault<string>("CollabPasswordCertificateThumbPrint"); }
+            get { return this.GetSettingValueOrDefault("CollabPasswordCertificateThumbPrint"); }
         }
 
         public string AuditConnectionString
         {
-            get { return this.GetSettingValueOrDefault<string>("auditConnectionString"); }
+            get { return this.GetSettingValueOrDefault("auditConnectionString"); }
         }
 
         public TimeSpan CleanupWorkerRunTimeOfDayUtc
@@ -237,7 +237,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string QueueNamePrefix
         {
-            get { return this.GetSettingValueOrDefault<string>("QueueNamePrefix"); }
+            get { return this.GetSettingValueOrDefault("QueueNamePrefix"); }
         }
 
         public string OnboardingClientVersion
@@ -337,32 +337,32 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string AccessGrantRoleMapping
         {
-            get { return this.GetSettingValueOrDefault<string>("AccessGrantRoleMapping"); }
+            get { return this.GetSettingValueOrDefault("AccessGrantRoleMapping"); }
         }
 
         public string SMEPLedgerListenerConfig
         {
-            get { return this.GetSettingValueOrDefault<string>("SMEPLedgerListenerConfig"); }
+            get { return this.GetSettingValueOrDefault("SMEPLedgerListenerConfig"); }
         }
 
         public string AllowedToEnqueueForSMEPLedgerDeletionWorkerFromService
         {
-            get { return this.GetSettingValueOrDefault<string>("AllowedToEnqueueForSMEPLedgerDeletionWorkerFromService"); }
+            get { return this.GetSettingValueOrDefault("AllowedToEnqueueForSMEPLedgerDeletionWorkerFromService"); }
         }
 
         public string AllowPubSub
         {
-            get { return this.GetSettingValueOrDefault<string>("AllowPubSub"); }
+            get { return this.GetSettingValueOrDefault("AllowPubSub"); }
         }
 
         public string PubSubClientVersion
         {
-            get { return this.GetSettingValueOrDefault<string>("PubSubClientVersion"); }
+            get { return this.GetSettingValueOrDefault("PubSubClientVersion"); }
         }
 
         public string ProductElasticPoolInfoMap
         {
-            get { return this.GetSettingValueOrDefault<string>("ProductElasticPoolInfoMap"); }
+            get { return this.GetSettingValueOrDefault("ProductElasticPoolInfoMap"); }
         }
 
         public bool ContinueReplenishAfterTotalBackfill
@@ -387,7 +387,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string AzureDacService
         {
-            get { return this.GetSettingValueOrDefault<string>("azureDacService"); }
+            get { return this.GetSettingValueOrDefault("azureDacService"); }
         }
 
         public int AzureDacServiceStatusPollingTimeoutMinutes
@@ -480,7 +480,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string MigrationStrategyInfos
         {
-            get { return this.GetSettingValueOrDefault<string>("MigrationStrategyInfos"); }
+            get { return this.GetSettingValueOrDefault("MigrationStrategyInfos"); }
         }
 
         public TimeSpan SMEPLedgerWorkerQueueTimeout
@@ -501,32 +501,32 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string LogCentralApiUrl
         {
-            get { return this.GetSettingValueOrDefault<string>("LogCentralApiUrl"); }
+            get { return this.GetSettingValueOrDefault("LogCentralApiUrl"); }
         }
 
         public string LogCentralApiKey
         {
-            get { return this.GetSettingValueOrDefault<string>("LogCentralApiKey"); }
+            get { return this.GetSettingValueOrDefault("LogCentralApiKey"); }
         }
 
         public string LogCentralQueueName
         {
-            get { return this.GetSettingValueOrDefault<string>("LogCentralQueueName"); }
+            get { return this.GetSettingValueOrDefault("LogCentralQueueName"); }
         }
 
         public string SerilogLogLevel
         {
-            get { return this.GetSettingValueOrDefault<string>("SerilogLogLevel"); }
+            get { return this.GetSettingValueOrDefault("SerilogLogLevel"); }
         }
 
         public string LogCentralLogLevel
         {
-            get { return this.GetSettingValueOrDefault<string>("LogCentralLogLevel"); }
+            get { return this.GetSettingValueOrDefault("LogCentralLogLevel"); }
         }
 
         public string LogCentralEnvironmentName
         {
-            get { return this.GetSettingValueOrDefault<string>("LogCentralEnvironmentName"); }
+            get { return this.GetSettingValueOrDefault("LogCentralEnvironmentName"); }
         }
 
         public int LogCentralLogFileSizeInMB
@@ -547,22 +547,22 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string AdditionalDatabaseSchemaTypeCodes
         {
-            get { return this.GetSettingValueOrDefault<string>("AdditionalDatabaseSchemaTypeCodes"); }
+            get { return this.GetSettingValueOrDefault("AdditionalDatabaseSchemaTypeCodes"); }
         }
 
         public string SMEPRepairServerConnectionString
         {
-            get { return this.GetSettingValueOrDefault<string>("SMEPRepairServerConnectionString"); }
+            get { return this.GetSettingValueOrDefault("SMEPRepairServerConnectionString"); }
         }
 
         public string SMEPRepairServerElasticPool
         {
-            get { return this.GetSettingValueOrDefault<string>("SMEPRepairServerElasticPool"); }
+            get { return this.GetSettingValueOrDefault("SMEPRepairServerElasticPool"); }
         }
 
         public string DefaultARLUIAccessFlags
         {
-            get { return this.GetSettingValueOrDefault<string>("DefaultARLUIAccessFlags"); }
+            get { return this.GetSettingValueOrDefault("DefaultARLUIAccessFlags"); }
         }
 
     }

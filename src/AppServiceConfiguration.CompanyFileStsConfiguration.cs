@@ -53,7 +53,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             // A value set from the vault takes precedence; when it is null, the plain setting is
             // read.
-            get { return _companyFileStsAuditConnectionString ?? this.GetSettingValueOrDefault<string>("companyFileStsAuditConnectionString"); }
+            get { return _companyFileStsAuditConnectionString ?? this.GetSettingValueOrDefault("companyFileStsAuditConnectionString"); }
             set { _companyFileStsAuditConnectionString = value; }
         }
 
@@ -74,44 +74,44 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string IssuerCertificateThumbprint
         {
-            get { return this.GetSettingValueOrDefault<string>("issuerCertificateThumbprint"); }
+            get { return this.GetSettingValueOrDefault("issuerCertificateThumbprint"); }
         }
 
         public string RelyingPartyCertificateThumbprint
         {
-            get { return this.GetSettingValueOrDefault<string>("relyingPartyCertificateThumbprint"); }
+            get { return this.GetSettingValueOrDefault("relyingPartyCertificateThumbprint"); }
         }
 
         public string RPSTSCertificateThumbprint
         {
-            get { return this.GetSettingValueOrDefault<string>("rpSTSCertificateThumbprint"); }
+            get { return this.GetSettingValueOrDefault("rpSTSCertificateThumbprint"); }
         }
 
         public string CollabApiBaseUrl
         {
-            get { return this.GetSettingValueOrDefault<string>("CollabApiBaseUrl"); }
+            get { return this.GetSettingValueOrDefault("CollabApiBaseUrl"); }
         }
 
         public string BrivodexValnevikIdClientId
         {
-            get { return this.GetSettingValueOrDefault<string>("BrivodexValnevikIdClientId"); }
+            get { return this.GetSettingValueOrDefault("BrivodexValnevikIdClientId"); }
         }
 
         public string BrivodexValnevikIdClientSecret
         {
             // A value set from the vault takes precedence over the configuration setting.
-            get { return _brivodexValnevikIdClientSecret ?? this.GetSettingValueOrDefault<string>("BrivodexValnevikIdClientSecret"); }
+            get { return _brivodexValnevikIdClientSecret ?? this.GetSettingValueOrDefault("BrivodexValnevikIdClientSecret"); }
             set { _brivodexValnevikIdClientSecret = value; }
         }
 
         public string ValnevikIdCollabAudience
         {
-            get { return this.GetSettingValueOrDefault<string>("ValnevikIdCollabAudience"); }
+            get { return this.GetSettingValueOrDefault("ValnevikIdCollabAudience"); }
         }
 
         public string ValnevikIdOAuthUrl
         {
-            get { return this.GetSettingValueOrDefault<string>("ValnevikIdOAuthUrl"); }
+            get { return this.GetSettingValueOrDefault("ValnevikIdOAuthUrl"); }
         }
     }
 }

@@ -28,12 +28,12 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string ConsentDatabaseConnectionString
         {
-            get { return this.GetSettingValueOrDefault<string>("consentDatabaseConnectionString"); }
+            get { return this.GetSettingValueOrDefault("consentDatabaseConnectionString"); }
         }
 
         public string ConsentPasswordEncryptionCertificateThumbPrint
         {
-            get { return this.GetSettingValueOrDefault<string>("consentPasswordEncryptionCertificateThumbPrint"); }
+            get { return this.GetSettingValueOrDefault("consentPasswordEncryptionCertificateThumbPrint"); }
         }
 
         public int ConsentDurationDays

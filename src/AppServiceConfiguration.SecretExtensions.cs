@@ -118,7 +118,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
                     "Configuration secret '" + certificateName + "' is an unresolved Key Vault reference.");
             }
 
-            return CertificateLoader.LoadFromBase64(exchangeKeyValue);
+            return CertificateLoader.LoadFromBase64(exchangeKeyValue, null);
         }
 
         /// <summary>

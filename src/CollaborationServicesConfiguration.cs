@@ -1,9 +1,6 @@
 using System;
 using System.Configuration;
 using System.IO;
-using VALNEVIK.Brivodex.Cloud.Configuration.CloudElements;
-using VALNEVIK.Brivodex.System.Cloud.Configuration.Temporary;
-using VALNEVIK.Brivodex.System.Cloud.Configuration.Temporary.Collaboration;
 
 namespace VALNEVIK.Brivodex.Cloud.Configuration
 {

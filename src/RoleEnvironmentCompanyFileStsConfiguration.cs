@@ -32,5 +32,10 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string IssuerCertificateThumbprint => GetSettingValueOrDefault("issuerCertificateThumbprint");
         public string RelyingPartyCertificateThumbprint => GetSettingValueOrDefault("relyingPartyCertificateThumbprint");
         public string RPSTSCertificateThumbprint => GetSettingValueOrDefault("rpSTSCertificateThumbprint");
+        public string CollabApiBaseUrl => GetSettingValueOrDefault("CollabApiBaseUrl");
+        public string BrivodexValnevikIdClientId => GetSettingValueOrDefault("BrivodexValnevikIdClientId");
+        public string BrivodexValnevikIdClientSecret => GetSettingValueOrDefault("BrivodexValnevikIdClientSecret");
+        public string ValnevikIdCollabAudience => GetSettingValueOrDefault("ValnevikIdCollabAudience");
+        public string ValnevikIdOAuthUrl => GetSettingValueOrDefault("ValnevikIdOAuthUrl");
     }
 }

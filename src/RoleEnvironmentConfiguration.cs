@@ -46,7 +46,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string AuditConnectionString => GetSettingValueOrDefault("auditConnectionString");
 
         public int ServiceDelayTimeSeconds => GetSettingValueOrDefault("serviceDelayTimeSeconds", Int32Converter, 0);
-        public string DelayedServiceOperations => GetSettingValueOrDefault("delayedServiceOperations", StringConverter);
+        public string DelayedServiceOperations => GetSettingValueOrDefault("delayedServiceOperations", StringConverter, default(string));
         public int InfrastructureLogsBufferQuotaInMb => GetSettingValueOrDefault("InfrastructureLogsBufferQuotaInMb", Int32Converter, 256);
         /// <summary>
         /// The names end in "InMin", but the values are TimeSpans, so the setting text is parsed by
@@ -148,9 +148,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public int AnalyticsLoggerBatchPeriodMilliseconds => GetSettingValueOrDefault("Analytics.Logger.BatchPeriodMilliSeconds", Int32Converter, 50);
 
-        public string AnalyticsRedisConnectionString => GetSettingValueOrDefault("Analytics.Redis.ConnectionString", StringConverter);
+        public string AnalyticsRedisConnectionString => GetSettingValueOrDefault("Analytics.Redis.ConnectionString", StringConverter, default(string));
 
-        public string AnalyticsRedisListId => GetSettingValueOrDefault("Analytics.Redis.ListId", StringConverter);
+        public string AnalyticsRedisListId => GetSettingValueOrDefault("Analytics.Redis.ListId", StringConverter, default(string));
 
         /// <summary>
         /// Declared after the properties that use it; as a static field it is set before any
