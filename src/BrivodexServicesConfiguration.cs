@@ -372,8 +372,10 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         [ConfigurationProperty(StpDataValidationUrlPropertyName, IsRequired = false)]
         public string StpDataValidationUrl => (string)base[StpDataValidationUrlPropertyName];
 
+        [ConfigurationProperty(PurplePayResourceIdPropertyName, IsRequired = false)]
         public string PurplePayResourceId => (string)base[PurplePayResourceIdPropertyName];
 
+        [ConfigurationProperty(PurplePayApiPropertyName, IsRequired = false)]
         public string PurplePayApi => (string)base[PurplePayApiPropertyName];
 
         [ConfigurationProperty(LiveCurrencyRatesApiUrlPropertyName, IsRequired = false)]

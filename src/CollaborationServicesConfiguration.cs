@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using System.IO;
 
 namespace VALNEVIK.Brivodex.Cloud.Configuration
 {
@@ -424,16 +423,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 		{
 			get
 			{
-				// The value is parsed on every read, not when the section loads. A malformed value
-				// therefore surfaces only when this property is first used, as an
-				// InvalidDataException.
-				if (!TimeSpan.TryParse((string)base[TableStorageSyncJobLookupThresholdPropertyName], out var ts))
-				{
-					throw new InvalidDataException(
-						"Configuration for TableStorageSyncJobLookupThreshold is invalid");
-				}
-
-				return ts;
+				return (TimeSpan)base[TableStorageSyncJobLookupThresholdPropertyName];
 			}
 		}
 
