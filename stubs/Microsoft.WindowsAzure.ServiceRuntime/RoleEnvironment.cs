@@ -11,7 +11,7 @@ namespace Microsoft.WindowsAzure.ServiceRuntime
 {
     public static class RoleEnvironment
     {
-        public const string ServiceConfigurationVariableName = "ROLE_SERVICE_CONFIGURATION";
+        private const string ServiceConfigurationVariableName = "ROLE_SERVICE_CONFIGURATION";
 
         private static readonly string deploymentId = Guid.NewGuid().ToString("N");
 
