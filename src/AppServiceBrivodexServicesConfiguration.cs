@@ -453,11 +453,8 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             set => this._smePlatformPublicApiClientSecret = value;
         }
 
-        /// <summary>
-        /// Deployments must use this key string exactly as written.
-        /// </summary>
         public string SmeGatewayResource => this.GetSettingValueOrDefault(
-            "SmeGatewayResourceSmeGatewayResource",
+            "SmeGatewayResource",
             (string)null);
 
         public bool ValidateInvoiceLayoutProvided => this.GetSettingValueOrDefault(

@@ -153,7 +153,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         internal const string SmePlatformPublicApiClientSecretPropertyName = "SmePlatformPublicApiClientSecret";
 
-        internal const string SmeGatewayResourcePropertyName = "SmeGatewayResourceSmeGatewayResource";
+        internal const string SmeGatewayResourcePropertyName = "SmeGatewayResource";
 
         internal const string ValidateInvoiceLayoutProvidedPropertyName = "ValidateInvoiceLayoutProvided";
         internal const string BrivodexServerValnevikIdClientIdPropertyName = "BrivodexServerValnevikIdClientId";

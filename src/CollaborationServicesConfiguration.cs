@@ -315,7 +315,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 			}
 		}
 
-		[ConfigurationProperty(CleanupWorkerLocalStorageCleanupCandidateThresholdPropertyName, IsRequired = false)]
+		[ConfigurationProperty(CleanupWorkerSyncJobsCleanupCandidateThresholdPropertyName, IsRequired = false)]
 		public TimeSpan CleanupWorkerSyncJobsCleanupCandidateThreshold
 		{
 			get

@@ -896,9 +896,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                // The setting key is SmeGatewayResourceSmeGatewayResource, not SmeGatewayResource;
-                // deployed configuration must use this exact key.
-                return this.GetSettingValueOrDefault("SmeGatewayResourceSmeGatewayResource", (string)null);
+                return this.GetSettingValueOrDefault("SmeGatewayResource", (string)null);
             }
         }
 

@@ -22,6 +22,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration.Tests
         {
             SetVariable("WEBSITE_INSTANCE_ID", "instance-1");
             SetVariable("QueueNamePrefix", "from-environment");
+            SetVariable("SmeGatewayResource", "https://gateway.example.test/");
             CloudConfiguration.AppServiceConfigurationDirectory = Folder;
 
             ICloudConfiguration configuration = CloudConfiguration.Configuration;
@@ -32,6 +33,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration.Tests
             Assert.Equal(20, configuration.EventHubConfiguration.MaxBatchSize);
             Assert.Equal(32, configuration.EventHubConfiguration.MinBatchSize);
             Assert.Equal("from-environment", configuration.CollaborationServicesConfiguration.QueueNamePrefix);
+            Assert.Equal("https://gateway.example.test/", configuration.BrivodexServicesConfiguration.SmeGatewayResource);
             Assert.Equal(256, configuration.InfrastructureLogsBufferQuotaInMb);
         }
 

@@ -22,6 +22,8 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration.Tests
             Assert.False(configuration.RoleEnvironmentIsAvailable);
             Assert.Equal(TimeSpan.FromMinutes(30), configuration.BrivodexServicesConfiguration.LoginSessionExpiryInterval);
             Assert.Equal("https://purplepay.example.test/", configuration.BrivodexServicesConfiguration.PurplePayApi);
+            Assert.Equal("purplepay-resource", configuration.BrivodexServicesConfiguration.PurplePayResourceId);
+            Assert.Equal("https://gateway.example.test/", configuration.BrivodexServicesConfiguration.SmeGatewayResource);
             Assert.Equal("Server=.;Database={0}", configuration.CompanyFileStsConfiguration.CompanyFileConnectionStringFormat);
             Assert.Equal(TimeSpan.FromMinutes(10), configuration.CollaborationServicesConfiguration.TableStorageSyncJobLookupThreshold);
             Assert.Equal(7, configuration.CollaborationServicesConfiguration.DatabaseOpenRetryCount);

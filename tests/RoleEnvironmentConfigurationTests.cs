@@ -14,6 +14,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration.Tests
                 + "<Role name=\"Worker\"><ConfigurationSettings>"
                 + "<Setting name=\"consentDurationDays\" value=\"45\" />"
                 + "<Setting name=\"CollabApiBaseUrl\" value=\"https://collab.example.test/\" />"
+                + "<Setting name=\"SmeGatewayResource\" value=\"https://gateway.example.test/\" />"
                 + "<Setting name=\"EventHubMaxBatchSize\" value=\" \" />"
                 + "<Setting name=\"InfrastructureLogsBufferQuotaInMb\" value=\"lots\" />"
                 + "</ConfigurationSettings></Role></ServiceConfiguration>"));
@@ -26,6 +27,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration.Tests
             Assert.Equal(RoleEnvironment.DeploymentId, configuration.RoleEnvironmentDeploymentId);
             Assert.Equal(45, configuration.ConsentConfiguration.ConsentDurationDays);
             Assert.Equal("https://collab.example.test/", configuration.CompanyFileStsConfiguration.CollabApiBaseUrl);
+            Assert.Equal("https://gateway.example.test/", configuration.BrivodexServicesConfiguration.SmeGatewayResource);
             Assert.Equal(64, configuration.EventHubConfiguration.MaxBatchSize);
             Assert.Equal(32, configuration.EventHubConfiguration.MinBatchSize);
             Assert.Null(configuration.DelayedServiceOperations);
