@@ -40,9 +40,16 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
                 return LoadPasswordlessPfxForEphemeralUse(rawSecret);
             }
 
-            // Use non-persistent flags to avoid UAC/AccessDenied issues
-            // when loading in hosted environments.
-            return new X509Certificate2(rawSecret, password, EphemeralKeySetStorageFlags);
+            try
+            {
+                // Use non-persistent flags to avoid UAC/AccessDenied issues
+                // when loading in hosted environments.
+                return new X509Certificate2(rawSecret, password, EphemeralKeySetStorageFlags);
+            }
+            catch (Exception ex)
+            {
+                throw new CertificateLoadException("Failed to load certificate from bytes.", ex);
+            }
         }
 
         /// <summary>

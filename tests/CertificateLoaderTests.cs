@@ -33,6 +33,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration.Tests
                 Assert.Throws<CertificateLoadException>(() => CertificateLoader.LoadFromBytes(new byte[0], Password)).Message);
             Assert.Equal("Certificate bundle cannot be null or empty.",
                 Assert.Throws<CertificateLoadException>(() => CertificateLoader.LoadFromBase64("", Password)).Message);
+            Assert.Throws<CertificateLoadException>(() => CertificateLoader.LoadFromBytes(Pfx("with-key.pfx"), "wrong-password"));
             CertificateLoadException badBase64 = Assert.Throws<CertificateLoadException>(() => CertificateLoader.LoadFromBase64("not base64!", Password));
             Assert.Equal("Failed to load certificate from base64.", badBase64.Message);
             Assert.IsType<FormatException>(badBase64.InnerException);
