@@ -20,7 +20,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             // FileMode.Open throws if the file does not exist; the whole file is sent from its
             // current position.
-            using (var stream = new FileStream(filename, FileMode.Open))
+            using (var stream = new FileStream(filename, FileMode.Open, FileAccess.Read))
             {
                 blob.UploadFromStream(stream);
                 stream.Close();

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text;
 using Microsoft.WindowsAzure.Storage;
@@ -29,7 +30,16 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration.Tests
 
                 string uploaded = WriteFile("upload.txt", "brivodex file content");
                 string downloaded = Path.Combine(Folder, "download.txt");
-                container.GetBlockBlobReference("file.txt").UploadFile(uploaded);
+                // A read-only file; the tests run as root, whom only the immutable attribute stops from writing.
+                Process.Start("chattr", "+i \"" + uploaded + "\"").WaitForExit();
+                try
+                {
+                    container.GetBlockBlobReference("file.txt").UploadFile(uploaded);
+                }
+                finally
+                {
+                    Process.Start("chattr", "-i \"" + uploaded + "\"").WaitForExit();
+                }
                 container.GetBlockBlobReference("file.txt").DownloadToFile(downloaded);
                 Assert.Equal("brivodex file content", File.ReadAllText(downloaded));
             }
