@@ -42,11 +42,11 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string CompanyFileIdentityProviderUrl => this.GetSettingValueOrDefault(
             "companyFileIdentityProviderUrl",
-            (string)null);
+            null);
 
         public string ServiceCertificateSubjectName => this.GetSettingValueOrDefault(
             "serviceCertificateSubjectName",
-            (string)null);
+            null);
 
         /// <summary>
         /// With the defaults, a database open is attempted with 3 retries at 100 ms intervals.
@@ -63,7 +63,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string ActivationServiceUrl => this.GetSettingValueOrDefault(
             "activationServiceUrl",
-            (string)null);
+            null);
 
         /// <summary>
         /// This is the only switch in the class that is on by default. It has to be set to false
@@ -80,7 +80,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         /// </summary>
         public string LokenSigningSMEPThumprint => this.GetSettingValueOrDefault(
             "LokenSigningSMEPThumprint",
-            (string)null);
+            null);
 
         /// <summary>
         /// Parsed by TimeSpanConverter. The default is one hour.
@@ -94,19 +94,19 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string BankFeedsUrl => this.GetSettingValueOrDefault(
             "bankFeedsUrl",
-            (string)null);
+            null);
 
         public string BankFeedsUrlSourceParameter => this.GetSettingValueOrDefault(
             "bankFeedsUrlSourceParameter",
-            (string)null);
+            null);
 
         public string LiveSuperApiUrl => this.GetSettingValueOrDefault(
             "LiveSuperApiUrl",
-            (string)null);
+            null);
 
         public string MerchantConfigServiceApiUrl => this.GetSettingValueOrDefault(
             "MerchantConfigServiceApiUrl",
-            (string)null);
+            null);
 
         /// <summary>
         /// With the defaults, there are 2 retries spaced 2000 ms apart. The interval property has
@@ -132,7 +132,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get => this._popeyeApiUrl ?? this.GetSettingValueOrDefault(
                        "PopeyeApiUrl",
-                       (string)null);
+                       null);
             set => this._popeyeApiUrl = value;
         }
 
@@ -141,7 +141,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get => this._popeyeApiDeveloperKey ?? this.GetSettingValueOrDefault(
                        "PopeyeApiDeveloperKey",
-                       (string)null);
+                       null);
             set => this._popeyeApiDeveloperKey = value;
         }
 
@@ -155,7 +155,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get => this._splitIoApiKey ?? this.GetSettingValueOrDefault(
                        "SplitIoApiKey",
-                       (string)null);
+                       null);
             set => this._splitIoApiKey = value;
         }
 
@@ -189,12 +189,12 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string AnalyticsRedisConnectionString => this.GetSettingValueOrDefault(
             "Analytics.Redis.ConnectionString",
             StringConverter,
-            (string)null);
+            null);
 
         public string AnalyticsRedisListId => this.GetSettingValueOrDefault(
             "Analytics.Redis.ListId",
             StringConverter,
-            (string)null);
+            null);
 
         /// <summary>
         /// The default of -1 is a sentinel outside the range of real elapsed times.
@@ -206,20 +206,20 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string AlexandriaApiUrl => this.GetSettingValueOrDefault(
             "AlexandriaApiUrl",
-            (string)null);
+            null);
 
         private string _trinityApiDeveloperKey;
         public string TrinityApiDeveloperKey
         {
             get => this._trinityApiDeveloperKey ?? this.GetSettingValueOrDefault(
                        "TrinityApiDeveloperKey",
-                       (string)null);
+                       null);
             set => this._trinityApiDeveloperKey = value;
         }
 
         public string TrinityApiUrl => this.GetSettingValueOrDefault(
             "TrinityApiUrl",
-            (string)null);
+            null);
 
         /// <summary>
         /// A missing or empty setting gives null instead of a TimeSpan. This lets callers tell "not
@@ -232,7 +232,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
                 if (string.IsNullOrEmpty(
                         this.GetSettingValueOrDefault(
                             "TrinityRequestTimeout",
-                            (string)null)))
+                            null)))
                 {
                     return null;
                 }
@@ -257,7 +257,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string OnlineEmailQueueName => this.GetSettingValueOrDefault(
             "OnlineEmailQueueName",
             StringConverter,
-            (string)null);
+            null);
 
         /// <summary>
         /// The misspelling "Credentails" is part of both the configuration key and the member name.
@@ -269,30 +269,30 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get => this._onlineEmailQueueCredentails ?? this.GetSettingValueOrDefault(
                        "OnlineEmailQueueCredentails",
                        StringConverter,
-                       (string)null);
+                       null);
             set => this._onlineEmailQueueCredentails = value;
         }
 
         public string EmailLimitationConfigurationSettings => this.GetSettingValueOrDefault(
             "EmailLimitationConfigurationSettings",
             StringConverter,
-            (string)null);
+            null);
 
         public string CoreServicesApiUrl => this.GetSettingValueOrDefault(
             "CoreServicesApiUrl",
-            (string)null);
+            null);
 
         public string CoreServicesApiCertificateThumbprint => this.GetSettingValueOrDefault(
             "CoreServicesApiCertificateThumbprint",
-            (string)null);
+            null);
 
         public string MerchantConfigServiceResourceId => this.GetSettingValueOrDefault(
             "MerchantConfigServiceResourceId",
-            (string)null);
+            null);
 
         public string AttachmentResourceId => this.GetSettingValueOrDefault(
             "AttachmentResourceId",
-            (string)null);
+            null);
 
         /// <summary>
         /// The client id and secret can be injected separately. An injected id can be combined with
@@ -303,7 +303,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get => this._brivodexClientId ?? this.GetSettingValueOrDefault(
                        "BrivodexClientId",
-                       (string)null);
+                       null);
             set => this._brivodexClientId = value;
         }
 
@@ -312,20 +312,20 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get => this._brivodexClientSecret ?? this.GetSettingValueOrDefault(
                        "BrivodexClientSecret",
-                       (string)null);
+                       null);
             set => this._brivodexClientSecret = value;
         }
 
         public string AuthorizationServerHost => this.GetSettingValueOrDefault(
             "AuthorizationServerHost",
-            (string)null);
+            null);
 
         private string _brivodexServerIdamId;
         public string BrivodexServerIdamId
         {
             get => this._brivodexServerIdamId ?? this.GetSettingValueOrDefault(
                        "BrivodexServerIdamId",
-                       (string)null);
+                       null);
             set => this._brivodexServerIdamId = value;
         }
 
@@ -334,13 +334,13 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get => this._brivodexServerIdamSecret ?? this.GetSettingValueOrDefault(
                        "BrivodexServerIdamSecret",
-                       (string)null);
+                       null);
             set => this._brivodexServerIdamSecret = value;
         }
 
         public string PayEventUrl => this.GetSettingValueOrDefault(
             "PayEventUrl",
-            (string)null);
+            null);
 
         /// <summary>
         /// This timeout is in seconds, unlike the millisecond-based settings elsewhere in this
@@ -353,30 +353,30 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string StpReadinessCheckUrl => this.GetSettingValueOrDefault(
             "StpReadinessCheckUrl",
-            (string)null);
+            null);
 
         public string StpDataValidationUrl => this.GetSettingValueOrDefault(
             "StpDataValidationUrl",
-            (string)null);
+            null);
 
         public string PurplePayResourceId => this.GetSettingValueOrDefault(
             "PurplePayResourceId",
-            (string)null);
+            null);
 
         public string PurplePayApi => this.GetSettingValueOrDefault(
             "PurplePayApi",
-            (string)null);
+            null);
 
         public string LiveCurrencyRatesApiUrl => this.GetSettingValueOrDefault(
             "LiveCurrencyRatesApiUrl",
-            (string)null);
+            null);
 
         private string _liveCurrencyRatesApiKey;
         public string LiveCurrencyRatesApiKey
         {
             get => this._liveCurrencyRatesApiKey ?? this.GetSettingValueOrDefault(
                        "LiveCurrencyRatesApiKey",
-                       (string)null);
+                       null);
             set => this._liveCurrencyRatesApiKey = value;
         }
 
@@ -392,45 +392,45 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string BankFeedsAutoMatchQueueConnectionString
         {
             get => this._bankFeedsAutoMatchQueueConnectionString
-                  ?? this.GetSettingValueOrDefault("BankFeedsAutoMatchQueueConnectionString", (string)null);
+                  ?? this.GetSettingValueOrDefault("BankFeedsAutoMatchQueueConnectionString", null);
             set => this._bankFeedsAutoMatchQueueConnectionString = value;
         }
 
         public string BankFeedsAutoMatchQueueName => this.GetSettingValueOrDefault(
             "BankFeedsAutoMatchQueueName",
-            (string)null);
+            null);
 
         public string TaxTableBlobContainerName => this.GetSettingValueOrDefault(
             "TaxTableBlobContainerName",
-            (string)null);
+            null);
 
         public string TaxTableContainerUrl => this.GetSettingValueOrDefault(
             "TaxTableContainerUrl",
-            (string)null);
+            null);
 
         public string TaxTableServiceUrl => this.GetSettingValueOrDefault(
             "TaxTableServiceUrl",
-            (string)null);
+            null);
 
         public string StpPayEventStatusUrl => this.GetSettingValueOrDefault(
             "StpPayEventStatusUrl",
-            (string)null);
+            null);
 
         public string InvoiceFinanceApi => this.GetSettingValueOrDefault(
             "InvoiceFinanceApi",
-            (string)null);
+            null);
 
         public string InvoiceFinanceResourceId => this.GetSettingValueOrDefault(
             "InvoiceFinanceResourceId",
-            (string)null);
+            null);
 
         public string FlareOnboardingServiceUrl => this.GetSettingValueOrDefault(
             "FlareOnboardingServiceUrl",
-            (string)null);
+            null);
 
         public string FlareOnboardingServiceResourceId => this.GetSettingValueOrDefault(
             "FlareOnboardingServiceResourceId",
-            (string)null);
+            null);
 
         public bool EnforcePremiumFeatureSubscriptions => this.GetSettingValueOrDefault(
             "EnforcePremiumFeatureSubscriptions",
@@ -439,23 +439,23 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string PlatformApiHostName => this.GetSettingValueOrDefault(
             "PlatformApiHostName",
-            (string)null);
+            null);
 
         public string SmePlatformPublicApiClientId => this.GetSettingValueOrDefault(
             "SmePlatformPublicApiClientId",
-            (string)null);
+            null);
 
         private string _smePlatformPublicApiClientSecret;
         public string SmePlatformPublicApiClientSecret
         {
             get => this._smePlatformPublicApiClientSecret
-                  ?? this.GetSettingValueOrDefault("SmePlatformPublicApiClientSecret", (string)null);
+                  ?? this.GetSettingValueOrDefault("SmePlatformPublicApiClientSecret", null);
             set => this._smePlatformPublicApiClientSecret = value;
         }
 
         public string SmeGatewayResource => this.GetSettingValueOrDefault(
             "SmeGatewayResource",
-            (string)null);
+            null);
 
         public bool ValidateInvoiceLayoutProvided => this.GetSettingValueOrDefault(
             "ValidateInvoiceLayoutProvided",
@@ -464,33 +464,33 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string BrivodexServerValnevikIdClientId => this.GetSettingValueOrDefault(
             "BrivodexServerValnevikIdClientId",
-            (string)null);
+            null);
 
         private string _brivodexServerValnevikIdClientSecret;
         public string BrivodexServerValnevikIdClientSecret
         {
             get => this._brivodexServerValnevikIdClientSecret ?? this.GetSettingValueOrDefault(
                        "BrivodexServerValnevikIdClientSecret",
-                       (string)null);
+                       null);
             set => this._brivodexServerValnevikIdClientSecret = value;
         }
 
         public string PurplePayValnevikIdResourceId =>
-            this.GetSettingValueOrDefault("PurplePayValnevikIdResourceId", (string)null);
+            this.GetSettingValueOrDefault("PurplePayValnevikIdResourceId", null);
 
-        public string ValnevikIdDomain => this.GetSettingValueOrDefault("ValnevikIdDomain", (string)null);
+        public string ValnevikIdDomain => this.GetSettingValueOrDefault("ValnevikIdDomain", null);
 
         private string _auditNotificationServiceBusQueueConnectionString;
         public string AuditNotificationServiceBusQueueConnectionString
         {
             get => this._auditNotificationServiceBusQueueConnectionString
-                  ?? this.GetSettingValueOrDefault("AuditNotificationServiceBusQueueConnectionString", (string)null);
+                  ?? this.GetSettingValueOrDefault("AuditNotificationServiceBusQueueConnectionString", null);
             set => this._auditNotificationServiceBusQueueConnectionString = value;
         }
 
         public string AuditNotificationServiceBusQueueName => this.GetSettingValueOrDefault(
             "AuditNotificationServiceBusQueueName",
-            (string)null);
+            null);
 
         /// <summary>
         /// Each bank-feed matching rule is switched independently. All of them are off unless
@@ -531,18 +531,18 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string ValnevikReportUrl => this.GetSettingValueOrDefault(
             "ValnevikReportUrl",
-            (string)null);
+            null);
 
         public string PaymentInformationIdentificationRules => this.GetSettingValueOrDefault(
             "PaymentInformationIdentificationRules",
-            (string)null);
+            null);
 
         public string PaymentInformationIgnoreRules => this.GetSettingValueOrDefault(
             "PaymentInformationIgnoreRules",
-            (string)null);
+            null);
 
         public string AppConnectionsUrl => this.GetSettingValueOrDefault(
             "AppConnectionsUrl",
-            (string)null);
+            null);
     }
 }

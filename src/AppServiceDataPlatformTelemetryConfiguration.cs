@@ -63,12 +63,12 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         /// <summary>
         /// Region and both keys default to null, so consumers must cope with a missing value.
         /// </summary>
-        public string Region => this.GetSettingValueOrDefault(RegionSettingName, (string)null);
+        public string Region => this.GetSettingValueOrDefault(RegionSettingName, null);
 
-        public string AwsAccessKey => this.GetSettingValueOrDefault(AwsAccessKeySettingName, (string)null);
+        public string AwsAccessKey => this.GetSettingValueOrDefault(AwsAccessKeySettingName, null);
 
-        public string AwsSecretKey => this.GetSettingValueOrDefault(AwsSecretKeySettingName, (string)null);
+        public string AwsSecretKey => this.GetSettingValueOrDefault(AwsSecretKeySettingName, null);
 
-        public string StreamMappings => this.GetSettingValueOrDefault(StreamMappingsSettingName, (string)null);
+        public string StreamMappings => this.GetSettingValueOrDefault(StreamMappingsSettingName, null);
     }
 }

@@ -32,7 +32,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         /// </summary>
         public string ConnectionString
         {
-            get => this._connectionString ?? this.GetSettingValueOrDefault("EventHubConnectionString", (string)null);
+            get => this._connectionString ?? this.GetSettingValueOrDefault("EventHubConnectionString", null);
             set => this._connectionString = value;
         }
     }

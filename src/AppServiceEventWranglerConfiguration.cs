@@ -17,9 +17,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public ICloudConfiguration CloudConfiguration { get; private set; }
 
         public string StorageAccountConnectionString =>
-            this.GetSettingValueOrDefault("EventWranglerStorageAccountConnectionString", (string)null);
+            this.GetSettingValueOrDefault("EventWranglerStorageAccountConnectionString", null);
 
-        public string QueueName => this.GetSettingValueOrDefault("EventWranglerQueueName", (string)null);
+        public string QueueName => this.GetSettingValueOrDefault("EventWranglerQueueName", null);
 
         /// <summary>
         /// The key has no EventWrangler prefix. Its default is 10000 ms, which is 10 seconds.

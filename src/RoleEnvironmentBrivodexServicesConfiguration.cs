@@ -93,7 +93,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             {
                 // The null default means callers get null, not an empty string, when the URL is
                 // not configured.
-                return this.GetSettingValueOrDefault("companyFileIdentityProviderUrl", (string)null);
+                return this.GetSettingValueOrDefault("companyFileIdentityProviderUrl", null);
             }
         }
 
@@ -106,7 +106,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             {
                 // Returns null when no subject name is configured, so certificate lookup must
                 // handle that case.
-                return this.GetSettingValueOrDefault("serviceCertificateSubjectName", (string)null);
+                return this.GetSettingValueOrDefault("serviceCertificateSubjectName", null);
             }
         }
 
@@ -147,7 +147,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the activation service address is not configured.
-                return this.GetSettingValueOrDefault("activationServiceUrl", (string)null);
+                return this.GetSettingValueOrDefault("activationServiceUrl", null);
             }
         }
 
@@ -174,7 +174,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             {
                 // The setting key keeps the same spelling as the property name, so both must
                 // change together.
-                return this.GetSettingValueOrDefault("LokenSigningSMEPThumprint", (string)null);
+                return this.GetSettingValueOrDefault("LokenSigningSMEPThumprint", null);
             }
         }
 
@@ -205,7 +205,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no bank feeds address is configured.
-                return this.GetSettingValueOrDefault("bankFeedsUrl", (string)null);
+                return this.GetSettingValueOrDefault("bankFeedsUrl", null);
             }
         }
 
@@ -217,7 +217,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no source parameter is configured.
-                return this.GetSettingValueOrDefault("bankFeedsUrlSourceParameter", (string)null);
+                return this.GetSettingValueOrDefault("bankFeedsUrlSourceParameter", null);
             }
         }
 
@@ -229,7 +229,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             // Setting keys from here on are PascalCase, unlike the camelCase keys above; the key
             // must match the configured name exactly.
-            get { return this.GetSettingValueOrDefault("LiveSuperApiUrl", (string)null); }
+            get { return this.GetSettingValueOrDefault("LiveSuperApiUrl", null); }
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string MerchantConfigServiceApiUrl
         {
             // Returns null when the Merchant Config Service address is not configured.
-            get { return this.GetSettingValueOrDefault("MerchantConfigServiceApiUrl", (string)null); }
+            get { return this.GetSettingValueOrDefault("MerchantConfigServiceApiUrl", null); }
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the Popeye address is not configured.
-                return this.GetSettingValueOrDefault("PopeyeApiUrl", (string)null);
+                return this.GetSettingValueOrDefault("PopeyeApiUrl", null);
             }
         }
 
@@ -296,7 +296,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no developer key is configured.
-                return this.GetSettingValueOrDefault("PopeyeApiDeveloperKey", (string)null);
+                return this.GetSettingValueOrDefault("PopeyeApiDeveloperKey", null);
             }
         }
 
@@ -320,7 +320,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no key is configured.
-                return this.GetSettingValueOrDefault("SplitIoApiKey", (string)null);
+                return this.GetSettingValueOrDefault("SplitIoApiKey", null);
             }
         }
 
@@ -382,7 +382,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Uses StringConverter explicitly. It returns null when not configured.
-                return this.GetSettingValueOrDefault("Analytics.Redis.ConnectionString", StringConverter, (string)null);
+                return this.GetSettingValueOrDefault("Analytics.Redis.ConnectionString", StringConverter, null);
             }
         }
 
@@ -394,7 +394,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no list id is configured.
-                return this.GetSettingValueOrDefault("Analytics.Redis.ListId", StringConverter, (string)null);
+                return this.GetSettingValueOrDefault("Analytics.Redis.ListId", StringConverter, null);
             }
         }
 
@@ -419,7 +419,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the Alexandria address is not configured.
-                return this.GetSettingValueOrDefault("AlexandriaApiUrl", (string)null);
+                return this.GetSettingValueOrDefault("AlexandriaApiUrl", null);
             }
         }
 
@@ -435,7 +435,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no developer key is configured.
-                return this.GetSettingValueOrDefault("TrinityApiDeveloperKey", (string)null);
+                return this.GetSettingValueOrDefault("TrinityApiDeveloperKey", null);
             }
         }
 
@@ -447,7 +447,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the Trinity address is not configured.
-                return this.GetSettingValueOrDefault("TrinityApiUrl", (string)null);
+                return this.GetSettingValueOrDefault("TrinityApiUrl", null);
             }
         }
 
@@ -460,7 +460,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             {
                 // The raw string is read first, so a missing or empty setting yields null rather
                 // than a default.
-                if (!string.IsNullOrEmpty(this.GetSettingValueOrDefault("TrinityRequestTimeout", (string)null)))
+                if (!string.IsNullOrEmpty(this.GetSettingValueOrDefault("TrinityRequestTimeout", null)))
                 {
                     // The 100-second default passed here only applies if the converter path uses
                     // it; the string was already found to be non-empty.
@@ -491,7 +491,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string OnlineEmailQueueName
         {
             // Returns null when no queue name is configured.
-            get { return this.GetSettingValueOrDefault("OnlineEmailQueueName", StringConverter, (string)null); }
+            get { return this.GetSettingValueOrDefault("OnlineEmailQueueName", StringConverter, null); }
         }
 
         /// <summary>
@@ -501,7 +501,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             // The setting key spelling matches the property name and must stay in step with the
             // deployed configuration.
-            get { return this.GetSettingValueOrDefault("OnlineEmailQueueCredentails", StringConverter, (string)null); }
+            get { return this.GetSettingValueOrDefault("OnlineEmailQueueCredentails", StringConverter, null); }
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string EmailLimitationConfigurationSettings
         {
             // The raw string is returned unparsed; callers interpret its format.
-            get { return this.GetSettingValueOrDefault("EmailLimitationConfigurationSettings", StringConverter, (string)null); }
+            get { return this.GetSettingValueOrDefault("EmailLimitationConfigurationSettings", StringConverter, null); }
         }
 
         /// <summary>
@@ -521,7 +521,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the Core Services address is not configured.
-                return this.GetSettingValueOrDefault("CoreServicesApiUrl", (string)null);
+                return this.GetSettingValueOrDefault("CoreServicesApiUrl", null);
             }
         }
 
@@ -533,7 +533,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no thumbprint is configured.
-                return this.GetSettingValueOrDefault("CoreServicesApiCertificateThumbprint", (string)null);
+                return this.GetSettingValueOrDefault("CoreServicesApiCertificateThumbprint", null);
             }
         }
 
@@ -545,7 +545,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no resource id is configured.
-                return this.GetSettingValueOrDefault("MerchantConfigServiceResourceId", (string)null);
+                return this.GetSettingValueOrDefault("MerchantConfigServiceResourceId", null);
             }
         }
 
@@ -557,7 +557,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no resource id is configured.
-                return this.GetSettingValueOrDefault("AttachmentResourceId", (string)null);
+                return this.GetSettingValueOrDefault("AttachmentResourceId", null);
             }
         }
 
@@ -569,7 +569,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no client id is configured.
-                return this.GetSettingValueOrDefault("BrivodexClientId", (string)null);
+                return this.GetSettingValueOrDefault("BrivodexClientId", null);
             }
         }
 
@@ -581,7 +581,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // The secret is read as plain text from role settings; null when absent.
-                return this.GetSettingValueOrDefault("BrivodexClientSecret", (string)null);
+                return this.GetSettingValueOrDefault("BrivodexClientSecret", null);
             }
         }
 
@@ -593,7 +593,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no host is configured.
-                return this.GetSettingValueOrDefault("AuthorizationServerHost", (string)null);
+                return this.GetSettingValueOrDefault("AuthorizationServerHost", null);
             }
         }
 
@@ -605,7 +605,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no service account id is configured.
-                return this.GetSettingValueOrDefault("BrivodexServerIdamId", (string)null);
+                return this.GetSettingValueOrDefault("BrivodexServerIdamId", null);
             }
         }
 
@@ -617,7 +617,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // The secret is read as plain text from role settings; null when absent.
-                return this.GetSettingValueOrDefault("BrivodexServerIdamSecret", (string)null);
+                return this.GetSettingValueOrDefault("BrivodexServerIdamSecret", null);
             }
         }
 
@@ -629,7 +629,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the Pay Event address is not configured.
-                return this.GetSettingValueOrDefault("PayEventUrl", (string)null);
+                return this.GetSettingValueOrDefault("PayEventUrl", null);
             }
         }
 
@@ -653,7 +653,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the readiness URL is not configured.
-                return this.GetSettingValueOrDefault("StpReadinessCheckUrl", (string)null);
+                return this.GetSettingValueOrDefault("StpReadinessCheckUrl", null);
             }
         }
 
@@ -665,7 +665,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the validation URL is not configured.
-                return this.GetSettingValueOrDefault("StpDataValidationUrl", (string)null);
+                return this.GetSettingValueOrDefault("StpDataValidationUrl", null);
             }
         }
 
@@ -677,7 +677,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no resource id is configured.
-                return this.GetSettingValueOrDefault("PurplePayResourceId", (string)null);
+                return this.GetSettingValueOrDefault("PurplePayResourceId", null);
             }
         }
 
@@ -689,7 +689,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the Purple Pay address is not configured.
-                return this.GetSettingValueOrDefault("PurplePayApi", (string)null);
+                return this.GetSettingValueOrDefault("PurplePayApi", null);
             }
         }
 
@@ -701,7 +701,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the rates address is not configured.
-                return this.GetSettingValueOrDefault("LiveCurrencyRatesApiUrl", (string)null);
+                return this.GetSettingValueOrDefault("LiveCurrencyRatesApiUrl", null);
             }
         }
 
@@ -713,7 +713,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no API key is configured.
-                return this.GetSettingValueOrDefault("LiveCurrencyRatesApiKey", (string)null);
+                return this.GetSettingValueOrDefault("LiveCurrencyRatesApiKey", null);
             }
         }
 
@@ -737,7 +737,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no connection string is configured.
-                return this.GetSettingValueOrDefault("BankFeedsAutoMatchQueueConnectionString", (string)null);
+                return this.GetSettingValueOrDefault("BankFeedsAutoMatchQueueConnectionString", null);
             }
         }
 
@@ -749,7 +749,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no queue name is configured.
-                return this.GetSettingValueOrDefault("BankFeedsAutoMatchQueueName", (string)null);
+                return this.GetSettingValueOrDefault("BankFeedsAutoMatchQueueName", null);
             }
         }
 
@@ -759,7 +759,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string TaxTableBlobContainerName
         {
             // Returns null when no container name is configured.
-            get { return this.GetSettingValueOrDefault("TaxTableBlobContainerName", (string)null); }
+            get { return this.GetSettingValueOrDefault("TaxTableBlobContainerName", null); }
         }
 
         /// <summary>
@@ -768,7 +768,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string TaxTableContainerUrl
         {
             // Returns null when the container address is not configured.
-            get { return this.GetSettingValueOrDefault("TaxTableContainerUrl", (string)null); }
+            get { return this.GetSettingValueOrDefault("TaxTableContainerUrl", null); }
         }
 
         /// <summary>
@@ -777,7 +777,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public string TaxTableServiceUrl
         {
             // Returns null when the service address is not configured.
-            get { return this.GetSettingValueOrDefault("TaxTableServiceUrl", (string)null); }
+            get { return this.GetSettingValueOrDefault("TaxTableServiceUrl", null); }
         }
 
         /// <summary>
@@ -788,7 +788,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the status URL is not configured.
-                return this.GetSettingValueOrDefault("StpPayEventStatusUrl", (string)null);
+                return this.GetSettingValueOrDefault("StpPayEventStatusUrl", null);
             }
         }
 
@@ -800,7 +800,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the Invoice Finance address is not configured.
-                return this.GetSettingValueOrDefault("InvoiceFinanceApi", (string)null);
+                return this.GetSettingValueOrDefault("InvoiceFinanceApi", null);
             }
         }
 
@@ -812,7 +812,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no resource id is configured.
-                return this.GetSettingValueOrDefault("InvoiceFinanceResourceId", (string)null);
+                return this.GetSettingValueOrDefault("InvoiceFinanceResourceId", null);
             }
         }
 
@@ -824,7 +824,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the onboarding address is not configured.
-                return this.GetSettingValueOrDefault("FlareOnboardingServiceUrl", (string)null);
+                return this.GetSettingValueOrDefault("FlareOnboardingServiceUrl", null);
             }
         }
 
@@ -836,7 +836,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no resource id is configured.
-                return this.GetSettingValueOrDefault("FlareOnboardingServiceResourceId", (string)null);
+                return this.GetSettingValueOrDefault("FlareOnboardingServiceResourceId", null);
             }
         }
 
@@ -861,7 +861,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no host name is configured.
-                return this.GetSettingValueOrDefault("PlatformApiHostName", (string)null);
+                return this.GetSettingValueOrDefault("PlatformApiHostName", null);
             }
         }
 
@@ -873,7 +873,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no client id is configured.
-                return this.GetSettingValueOrDefault("SmePlatformPublicApiClientId", (string)null);
+                return this.GetSettingValueOrDefault("SmePlatformPublicApiClientId", null);
             }
         }
 
@@ -885,7 +885,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // The secret is read as plain text from role settings; null when absent.
-                return this.GetSettingValueOrDefault("SmePlatformPublicApiClientSecret", (string)null);
+                return this.GetSettingValueOrDefault("SmePlatformPublicApiClientSecret", null);
             }
         }
 
@@ -896,7 +896,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                return this.GetSettingValueOrDefault("SmeGatewayResource", (string)null);
+                return this.GetSettingValueOrDefault("SmeGatewayResource", null);
             }
         }
 
@@ -925,7 +925,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no client id is configured.
-                return this.GetSettingValueOrDefault("BrivodexServerValnevikIdClientId", (string)null);
+                return this.GetSettingValueOrDefault("BrivodexServerValnevikIdClientId", null);
             }
         }
 
@@ -940,7 +940,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // The secret is read as plain text from role settings; null when absent.
-                return this.GetSettingValueOrDefault("BrivodexServerValnevikIdClientSecret", (string)null);
+                return this.GetSettingValueOrDefault("BrivodexServerValnevikIdClientSecret", null);
             }
         }
 
@@ -952,7 +952,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no resource id is configured.
-                return this.GetSettingValueOrDefault("PurplePayValnevikIdResourceId", (string)null);
+                return this.GetSettingValueOrDefault("PurplePayValnevikIdResourceId", null);
             }
         }
 
@@ -964,7 +964,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no domain is configured.
-                return this.GetSettingValueOrDefault("ValnevikIdDomain", (string)null);
+                return this.GetSettingValueOrDefault("ValnevikIdDomain", null);
             }
         }
 
@@ -976,7 +976,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no connection string is configured.
-                return this.GetSettingValueOrDefault("AuditNotificationServiceBusQueueConnectionString", (string)null);
+                return this.GetSettingValueOrDefault("AuditNotificationServiceBusQueueConnectionString", null);
             }
         }
 
@@ -988,7 +988,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no queue name is configured.
-                return this.GetSettingValueOrDefault("AuditNotificationServiceBusQueueName", (string)null);
+                return this.GetSettingValueOrDefault("AuditNotificationServiceBusQueueName", null);
             }
         }
 
@@ -1073,7 +1073,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when no report URL is configured.
-                return this.GetSettingValueOrDefault("ValnevikReportUrl", (string)null);
+                return this.GetSettingValueOrDefault("ValnevikReportUrl", null);
             }
         }
 
@@ -1085,7 +1085,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // The raw rule string is returned unparsed; null when absent.
-                return this.GetSettingValueOrDefault("PaymentInformationIdentificationRules", (string)null);
+                return this.GetSettingValueOrDefault("PaymentInformationIdentificationRules", null);
             }
         }
 
@@ -1097,7 +1097,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // The raw rule string is returned unparsed; null when absent.
-                return this.GetSettingValueOrDefault("PaymentInformationIgnoreRules", (string)null);
+                return this.GetSettingValueOrDefault("PaymentInformationIgnoreRules", null);
             }
         }
 
@@ -1109,7 +1109,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Returns null when the App Connections address is not configured.
-                return this.GetSettingValueOrDefault("AppConnectionsUrl", (string)null);
+                return this.GetSettingValueOrDefault("AppConnectionsUrl", null);
             }
         }
     }

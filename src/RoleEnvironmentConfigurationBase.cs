@@ -29,7 +29,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         /// </summary>
         /// <param name="configurationSettingName">Name of the setting</param>
         /// <param name="default">A default value</param>
-        protected internal string GetSettingValueOrDefault(string configurationSettingName, string @default = (string)null)
+        protected internal string GetSettingValueOrDefault(string configurationSettingName, string @default = null)
         {
             // Returns the raw string, or the given default (null unless one is passed) when the
             // setting is blank or missing.

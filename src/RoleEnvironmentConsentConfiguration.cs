@@ -17,12 +17,12 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         ///<summary>Consent Service Database Connection String  </summary>
         public String ConsentDatabaseConnectionString {
-            get { return GetSettingValueOrDefault("consentDatabaseConnectionString", (String)null); }
+            get { return GetSettingValueOrDefault("consentDatabaseConnectionString", null); }
         }
 
         ///<summary>Consent Password Encryption Certificate Thumb Print  </summary>
         public String ConsentPasswordEncryptionCertificateThumbPrint {
-            get { return GetSettingValueOrDefault("consentPasswordEncryptionCertificateThumbPrint", (String)null); }
+            get { return GetSettingValueOrDefault("consentPasswordEncryptionCertificateThumbPrint", null); }
         }
 
         ///<summary>Default Consent period in days  </summary>
