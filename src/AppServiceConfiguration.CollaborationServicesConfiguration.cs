@@ -184,9 +184,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // The default is 15:00 UTC, stored as a time-of-day offset from midnight.
-                return this.GetSettingValueOrDefault<TimeSpan>(
+                return this.GetSettingValueOrDefault(
                     "CleanupWorkerRunTimeOfDayUtc",
-                    input => TimeSpanConverter.Invoke(input),
+                    TimeSpanConverter,
                     TimeSpan.FromHours(15));
             }
         }
@@ -195,9 +195,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                return this.GetSettingValueOrDefault<TimeSpan>(
+                return this.GetSettingValueOrDefault(
                     "CleanupWorkerOperationDataCentreLocationCandidateThreshold",
-                    input => TimeSpanConverter.Invoke(input),
+                    TimeSpanConverter,
                     TimeSpan.FromDays(1));
             }
         }
@@ -206,9 +206,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                return this.GetSettingValueOrDefault<TimeSpan>(
+                return this.GetSettingValueOrDefault(
                     "CleanupWorkerOrhanedTableAndBlobStorageEntriesCandidateThreshold",
-                    input => TimeSpanConverter.Invoke(input),
+                    TimeSpanConverter,
                     TimeSpan.FromDays(1));
             }
         }
@@ -217,9 +217,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                return this.GetSettingValueOrDefault<TimeSpan>(
+                return this.GetSettingValueOrDefault(
                     "CleanupWorkerLocalStorageCleanupCandidateThreshold",
-                    input => TimeSpanConverter.Invoke(input),
+                    TimeSpanConverter,
                     TimeSpan.FromDays(1));
             }
         }
@@ -228,9 +228,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                return this.GetSettingValueOrDefault<TimeSpan>(
+                return this.GetSettingValueOrDefault(
                     "CleanupWorkerSyncJobsCleanupCandidateThreshold",
-                    input => TimeSpanConverter.Invoke(input),
+                    TimeSpanConverter,
                     TimeSpan.FromDays(1));
             }
         }
@@ -244,7 +244,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             // The empty-string default means Trim never sees null, but a key that is present yet
             // empty still yields an empty string.
-            get { return this.GetSettingValueOrDefault<string>("OnboardingClientVersion", StringConverter, string.Empty).Trim(); }
+            get { return this.GetSettingValueOrDefault("OnboardingClientVersion", StringConverter, string.Empty).Trim(); }
         }
 
         public string DataCentreLocations
@@ -424,9 +424,9 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                return this.GetSettingValueOrDefault<TimeSpan>(
+                return this.GetSettingValueOrDefault(
                     "tableStorageSyncJobLookupThreshold",
-                    input => TimeSpanConverter.Invoke(input),
+                    TimeSpanConverter,
                     TimeSpan.FromSeconds(2));
             }
         }

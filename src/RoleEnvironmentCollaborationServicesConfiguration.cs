@@ -82,15 +82,15 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         /// <summary>
         /// Time of day in UTC at which cleanup runs; the default of 15 hours means 15:00 UTC.
         /// </summary>
-        public TimeSpan CleanupWorkerRunTimeOfDayUtc => GetSettingValueOrDefault("CleanupWorkerRunTimeOfDayUtc",input => TimeSpanConverter(input), TimeSpan.FromHours(15));
+        public TimeSpan CleanupWorkerRunTimeOfDayUtc => GetSettingValueOrDefault("CleanupWorkerRunTimeOfDayUtc", TimeSpanConverter, TimeSpan.FromHours(15));
         /// <summary>
         /// The four cleanup thresholds each default to one day, meaning an entry must be at least a
         /// day old before it becomes a cleanup candidate under that default.
         /// </summary>
-        public TimeSpan CleanupWorkerOperationDataCentreLocationCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerOperationDataCentreLocationCandidateThreshold",input => TimeSpanConverter(input), TimeSpan.FromDays(1));
-        public TimeSpan CleanupWorkerOrhanedTableAndBlobStorageEntriesCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerOrhanedTableAndBlobStorageEntriesCandidateThreshold", input => TimeSpanConverter(input), TimeSpan.FromDays(1));
-        public TimeSpan CleanupWorkerLocalStorageCleanupCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerLocalStorageCleanupCandidateThreshold", input => TimeSpanConverter(input), TimeSpan.FromDays(1));
-        public TimeSpan CleanupWorkerSyncJobsCleanupCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerSyncJobsCleanupCandidateThreshold", input => TimeSpanConverter(input), TimeSpan.FromDays(1));
+        public TimeSpan CleanupWorkerOperationDataCentreLocationCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerOperationDataCentreLocationCandidateThreshold", TimeSpanConverter, TimeSpan.FromDays(1));
+        public TimeSpan CleanupWorkerOrhanedTableAndBlobStorageEntriesCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerOrhanedTableAndBlobStorageEntriesCandidateThreshold", TimeSpanConverter, TimeSpan.FromDays(1));
+        public TimeSpan CleanupWorkerLocalStorageCleanupCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerLocalStorageCleanupCandidateThreshold", TimeSpanConverter, TimeSpan.FromDays(1));
+        public TimeSpan CleanupWorkerSyncJobsCleanupCandidateThreshold => GetSettingValueOrDefault("CleanupWorkerSyncJobsCleanupCandidateThreshold", TimeSpanConverter, TimeSpan.FromDays(1));
 
         public string QueueNamePrefix => GetSettingValueOrDefault("QueueNamePrefix");
 
@@ -193,7 +193,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public TimeSpan SyncClientPollingTimeoutThreshold => GetSettingValueOrDefault("SyncClientPollingTimeoutThreshold", TimeSpanConverter, TimeSpan.FromHours(1));
 
-        public TimeSpan TableStorageSyncJobLookupThreshold => GetSettingValueOrDefault("tableStorageSyncJobLookupThreshold", input => TimeSpanConverter(input), TimeSpan.FromSeconds(2));
+        public TimeSpan TableStorageSyncJobLookupThreshold => GetSettingValueOrDefault("tableStorageSyncJobLookupThreshold", TimeSpanConverter, TimeSpan.FromSeconds(2));
 
         /// <summary>
         /// Defaults to true, unlike the other flags in this class, so restores prefer the preferred
