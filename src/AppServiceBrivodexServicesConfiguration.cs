@@ -179,7 +179,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public int AnalyticsLoggerMessageQueueBatchsize => this.GetSettingValueOrDefault(
             "Analytics.Logger.MessageQueueBatchSize",
             Int32Converter,
-            DatabaseOpenRetryIntervalMillisecondsDefaultValue);
+            100);
 
         public int AnalyticsLoggerBatchPeriodMilliseconds => this.GetSettingValueOrDefault(
             "Analytics.Logger.BatchPeriodMilliSeconds",

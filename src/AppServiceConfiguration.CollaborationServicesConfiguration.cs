@@ -332,7 +332,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string CreateServerInstanceQueueName
         {
-            get { return this.GetSettingValueOrDefault("CreateServerInstanceQueueName", StringConverter, "sql-server-instance-provisioning-queue").Trim(); }
+            get { return this.GetSettingValueOrDefault("CreateServerInstanceQueueName", StringConverter, CollaborationServicesConfiguration.DefaultCreateServerInstanceQueueName).Trim(); }
         }
 
         public string AccessGrantRoleMapping

@@ -27,6 +27,6 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public int QueueCreateMaxTimeoutMilliseconds => this.GetSettingValueOrDefault(
             "QueueCreateMaxTimeoutMilliseconds",
             Int32Converter,
-            10000);
+            EventWranglerConfiguration.QueueCreateMaxTimeoutMillisecondsDefault);
     }
 }

@@ -110,23 +110,23 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
                                 else if ((OperationContext.Current != null) || (HttpContext.Current != null))
                                 {
                                     // Hosted WCF Service or ASP.NET MVC Site
-                                    cloudConfiguration = (CloudConfigurationSection)WebConfigurationManager.GetSection("cloud");
+                                    cloudConfiguration = (CloudConfigurationSection)WebConfigurationManager.GetSection(CloudConfigurationSection.ConfigurationSectionPropertyName);
                                     // GetSection returns null when the section is absent; a
                                     // missing section fails here with a clear message rather than
                                     // as a null reference later.
                                     if (cloudConfiguration == null)
                                     {
-                                        throw new ConfigurationErrorsException(String.Format("There is no '{0}' section in web.config.", "cloud"));
+                                        throw new ConfigurationErrorsException(String.Format("There is no '{0}' section in web.config.", CloudConfigurationSection.ConfigurationSectionPropertyName));
                                     }
                                 }
                                 else
                                 {
                                     // On-prem deployment.
                                     // Use the configuration source provided by app.config.
-                                    cloudConfiguration = (CloudConfigurationSection)ConfigurationManager.GetSection("cloud");
+                                    cloudConfiguration = (CloudConfigurationSection)ConfigurationManager.GetSection(CloudConfigurationSection.ConfigurationSectionPropertyName);
                                     if (cloudConfiguration == null)
                                     {
-                                        throw new ConfigurationErrorsException(String.Format("There is no '{0}' section in app.config.", "cloud"));
+                                        throw new ConfigurationErrorsException(String.Format("There is no '{0}' section in app.config.", CloudConfigurationSection.ConfigurationSectionPropertyName));
                                     }
                                 }
                                 // _current is assigned only after the source is fully built, so

@@ -27,9 +27,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         /// </summary>
         private const int HttpRequestTimeoutSecondsDefaultValue = 60;
         /// <summary>
-        /// Default of 100 milliseconds between database open retries. The same constant also serves
-        /// as the default for Analytics.Logger.MessageQueueBatchSize, so changing it changes both
-        /// settings.
+        /// Default of 100 milliseconds between database open retries.
         /// </summary>
         private const int DatabaseOpenRetryIntervalMillisecondsDefaultValue = 100;
         /// <summary>
@@ -356,9 +354,8 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             get
             {
-                // The default here is DatabaseOpenRetryIntervalMillisecondsDefaultValue, so the
-                // batch size falls back to 100.
-                return this.GetSettingValueOrDefault("Analytics.Logger.MessageQueueBatchSize", Int32Converter, DatabaseOpenRetryIntervalMillisecondsDefaultValue);
+                // The batch size falls back to 100.
+                return this.GetSettingValueOrDefault("Analytics.Logger.MessageQueueBatchSize", Int32Converter, 100);
             }
         }
 

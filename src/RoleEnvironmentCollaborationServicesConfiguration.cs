@@ -150,7 +150,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         public string CreateServerInstanceResourceGroup => GetSettingValueOrDefault("CreateServerInstanceResourceGroup", StringConverter, "").Trim();
 
-        public string CreateServerInstanceQueueName => GetSettingValueOrDefault("CreateServerInstanceQueueName", StringConverter, "sql-server-instance-provisioning-queue").Trim();
+        public string CreateServerInstanceQueueName => GetSettingValueOrDefault("CreateServerInstanceQueueName", StringConverter, CollaborationServicesConfiguration.DefaultCreateServerInstanceQueueName).Trim();
 
         public string AccessGrantRoleMapping => GetSettingValueOrDefault("AccessGrantRoleMapping");
 

@@ -27,7 +27,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         public Int32 QueueCreateMaxTimeoutMilliseconds {
             // The setting name has no "EventWrangler" prefix, unlike the other two; the default is
             // 10000 ms (10 seconds).
-            get { return this.GetSettingValueOrDefault("QueueCreateMaxTimeoutMilliseconds", Int32Converter, 10000); }
+            get { return this.GetSettingValueOrDefault("QueueCreateMaxTimeoutMilliseconds", Int32Converter, EventWranglerConfiguration.QueueCreateMaxTimeoutMillisecondsDefault); }
         }
     }
 }
