@@ -49,44 +49,41 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             var eventHubCfg = (AppServiceEventHubConfiguration)appConfig.EventHubConfiguration;
 
             // ---- Root config ----
-            appConfig.OAuthTokenCacheConnectionString = RequireSecret(configuration, brivodexVersion, "oAuthTokenCacheConnectionString");
+            appConfig.OAuthTokenCacheConnectionString = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.OAuthTokenCacheConnectionString);
             // A missing or unresolved required secret throws, so start-up stops instead of running
             // with a partial configuration.
-            appConfig.AuditConnectionString           = RequireSecret(configuration, brivodexVersion, "auditConnectionString");
-            // The same secret is assigned again in the CFSTS block below, so the later assignment
-            // is the one that remains.
-            cfstsCfg.CompanyFileStsAuditConnectionString = RequireSecret(configuration, brivodexVersion, "companyFileStsAuditConnectionString");
-            appConfig.TrustedIssuerStorageConnectionString = RequireSecret(configuration, brivodexVersion, "trustedIssuerStorageConnectionString");
+            appConfig.AuditConnectionString           = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.AuditConnectionString);
+            cfstsCfg.CompanyFileStsAuditConnectionString = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.CompanyFileStsAuditConnectionString);
+            appConfig.TrustedIssuerStorageConnectionString = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.TrustedIssuerStorageConnectionString);
 
             // ---- Collaboration config ----
-            colCfg.SchemaStorageConnectionString = RequireSecret(configuration, brivodexVersion, "schemaStorageConnectionString");
+            colCfg.SchemaStorageConnectionString = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.SchemaStorageConnectionString);
 
             // ---- CFSTS config ----
-            cfstsCfg.CompanyFileStsAuditConnectionString = RequireSecret(configuration, brivodexVersion, "companyFileStsAuditConnectionString");
-            // The assignment above lands in the backing field, so it takes precedence over the
+            // The assignment lands in the backing field, so it takes precedence over the
             // plain configuration value.
-            cfstsCfg.BrivodexValnevikIdClientSecret            = RequireSecret(configuration, brivodexVersion, "BrivodexValnevikIdClientSecret");
+            cfstsCfg.BrivodexValnevikIdClientSecret            = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.BrivodexValnevikIdClientSecret);
 
             // ---- Brivodex config ----
-            brivodexCfg.AuditNotificationServiceBusQueueConnectionString = RequireSecret(configuration, brivodexVersion, "AuditNotificationServiceBusQueueConnectionString", required: false);
+            brivodexCfg.AuditNotificationServiceBusQueueConnectionString = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.AuditNotificationServiceBusQueueConnectionString, required: false);
             // Optional secrets come back as null when missing; an unresolved vault reference still
             // throws even for these.
-            brivodexCfg.BankFeedsAutoMatchQueueConnectionString          = RequireSecret(configuration, brivodexVersion, "BankFeedsAutoMatchQueueConnectionString", required: false);
-            eventHubCfg.ConnectionString                               = RequireSecret(configuration, brivodexVersion, "EventHubConnectionString", @required: false);
+            brivodexCfg.BankFeedsAutoMatchQueueConnectionString          = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.BankFeedsAutoMatchQueueConnectionString, required: false);
+            eventHubCfg.ConnectionString                               = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.EventHubConnectionString, required: false);
 
             // Optional Brivodex secrets.
-            brivodexCfg.BrivodexClientId = RequireSecret(configuration, brivodexVersion, "BrivodexClientId", required: false);
-            brivodexCfg.BrivodexClientSecret = RequireSecret(configuration, brivodexVersion, "BrivodexClientSecret", required: false);
-            brivodexCfg.BrivodexServerIdamId = RequireSecret(configuration, brivodexVersion, "BrivodexServerIdamId", required: false);
-            brivodexCfg.BrivodexServerIdamSecret = RequireSecret(configuration, brivodexVersion, "BrivodexServerIdamSecret", required: false);
-            brivodexCfg.BrivodexServerValnevikIdClientSecret = RequireSecret(configuration, brivodexVersion, "BrivodexServerValnevikIdClientSecret", required: false);
-            brivodexCfg.LiveCurrencyRatesApiKey = RequireSecret(configuration, brivodexVersion, "LiveCurrencyRatesApiKey", required: false);
-            brivodexCfg.OnlineEmailQueueCredentails = RequireSecret(configuration, brivodexVersion, "OnlineEmailQueueCredentails", required: false);
-            brivodexCfg.PopeyeApiDeveloperKey = RequireSecret(configuration, brivodexVersion, "PopeyeApiDeveloperKey", required: false);
-            brivodexCfg.PopeyeApiUrl = RequireSecret(configuration, brivodexVersion, "PopeyeApiUrl", required: false);
-            brivodexCfg.SmePlatformPublicApiClientSecret = RequireSecret(configuration, brivodexVersion, "SmePlatformPublicApiClientSecret", required: false);
-            brivodexCfg.SplitIoApiKey = RequireSecret(configuration, brivodexVersion, "SplitIoApiKey", required: false);
-            brivodexCfg.TrinityApiDeveloperKey = RequireSecret(configuration, brivodexVersion, "TrinityApiDeveloperKey", required: false);
+            brivodexCfg.BrivodexClientId = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.BrivodexClientId, required: false);
+            brivodexCfg.BrivodexClientSecret = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.BrivodexClientSecret, required: false);
+            brivodexCfg.BrivodexServerIdamId = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.BrivodexServerIdamId, required: false);
+            brivodexCfg.BrivodexServerIdamSecret = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.BrivodexServerIdamSecret, required: false);
+            brivodexCfg.BrivodexServerValnevikIdClientSecret = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.BrivodexServerValnevikIdClientSecret, required: false);
+            brivodexCfg.LiveCurrencyRatesApiKey = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.LiveCurrencyRatesApiKey, required: false);
+            brivodexCfg.OnlineEmailQueueCredentails = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.OnlineEmailQueueCredentails, required: false);
+            brivodexCfg.PopeyeApiDeveloperKey = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.PopeyeApiDeveloperKey, required: false);
+            brivodexCfg.PopeyeApiUrl = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.PopeyeApiUrl, required: false);
+            brivodexCfg.SmePlatformPublicApiClientSecret = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.SmePlatformPublicApiClientSecret, required: false);
+            brivodexCfg.SplitIoApiKey = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.SplitIoApiKey, required: false);
+            brivodexCfg.TrinityApiDeveloperKey = RequireSecret(configuration, brivodexVersion, KeyVaultSecretNames.TrinityApiDeveloperKey, required: false);
         }
 
         /// <summary>
