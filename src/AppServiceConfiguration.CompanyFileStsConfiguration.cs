@@ -53,7 +53,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             // A value set from the vault takes precedence; when it is null, the plain setting is
             // read.
-            get { return _companyFileStsAuditConnectionString ?? this.GetSettingValueOrDefault("companyFileStsAuditConnectionString"); }
+            get { return _companyFileStsAuditConnectionString ?? this.GetSettingValueOrDefault(AppServiceSettings.CompanyFileStsAuditConnectionStringName); }
             set { _companyFileStsAuditConnectionString = value; }
         }
 

@@ -27,7 +27,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
                 return;
             }
 
-            if (!AppServiceSettings.TryRead(configuration, "KeyVault:Url", out string keyVaultUrl))
+            if (!AppServiceSettings.TryRead(configuration, AppServiceSettings.KeyVaultUrlSettingName, out string keyVaultUrl))
             {
                 return;
             }
@@ -39,7 +39,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
             // When this environment variable is set, version-specific secret names are tried
             // before the plain ones.
-            string brivodexVersion = Environment.GetEnvironmentVariable("BRIVODEX_VERSION");
+            string brivodexVersion = Environment.GetEnvironmentVariable(AppServiceSettings.BrivodexVersionVariableName);
 
             // These direct casts expect the concrete App Service types; any other implementation
             // raises an InvalidCastException here.
@@ -202,7 +202,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
         {
             // Only the presence of the variable matters; an empty value still counts as an App
             // Service host.
-            return Environment.GetEnvironmentVariable("WEBSITE_SITE_NAME") != null;
+            return Environment.GetEnvironmentVariable(AppServiceSettings.WebsiteSiteNameVariableName) != null;
         }
     }
 }

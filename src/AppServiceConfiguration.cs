@@ -160,7 +160,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             {
                 // An empty variable is treated like an unset one, so callers only ever get a
                 // non-empty value or null.
-                var value = Environment.GetEnvironmentVariable("WEBSITE_SITE_NAME");
+                var value = Environment.GetEnvironmentVariable(AppServiceSettings.WebsiteSiteNameVariableName);
                 if (!string.IsNullOrEmpty(value))
                 {
                     return value;
@@ -175,7 +175,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             get
             {
                 // Empty is normalised to null, as with the deployment id.
-                var value = Environment.GetEnvironmentVariable("WEBSITE_INSTANCE_ID");
+                var value = Environment.GetEnvironmentVariable(AppServiceSettings.WebsiteInstanceIdVariableName);
                 if (!string.IsNullOrEmpty(value))
                 {
                     return value;
@@ -191,7 +191,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             {
                 // Reads the same variable as RoleEnvironmentDeploymentId, so both properties
                 // always return the same value.
-                var value = Environment.GetEnvironmentVariable("WEBSITE_SITE_NAME");
+                var value = Environment.GetEnvironmentVariable(AppServiceSettings.WebsiteSiteNameVariableName);
                 if (!string.IsNullOrEmpty(value))
                 {
                     return value;

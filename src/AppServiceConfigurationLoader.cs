@@ -21,7 +21,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             }
 
             // Required because it selects the environment-specific JSON file.
-            var environment = Environment.GetEnvironmentVariable("ASPNETCORE_ENVIRONMENT");
+            var environment = Environment.GetEnvironmentVariable(AppServiceSettings.EnvironmentVariableName);
             if (string.IsNullOrWhiteSpace(environment))
             {
                 throw new InvalidOperationException("ASPNETCORE_ENVIRONMENT is required to load App Service configuration.");
@@ -33,7 +33,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
                 .AddJsonFile("appsettings.json", optional: false, reloadOnChange: false)
                 .AddJsonFile($"appsettings.{environment}.json", optional: true, reloadOnChange: false);
 
-            var hostRegion = Environment.GetEnvironmentVariable("HOST_REGION");
+            var hostRegion = Environment.GetEnvironmentVariable(AppServiceSettings.RegionVariableName);
             // The region file is added only for a listed region, so an unexpected HOST_REGION
             // value never picks a file name.
             if (IsAllowedRegion(hostRegion))
@@ -62,7 +62,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
             }
 
             // A missing or blank URL skips the vault silently, even when it is enabled.
-            if (!AppServiceSettings.TryRead(config, "KeyVault:Url", out var url) ||
+            if (!AppServiceSettings.TryRead(config, AppServiceSettings.KeyVaultUrlSettingName, out var url) ||
                 string.IsNullOrWhiteSpace(url))
             {
                 return;
@@ -104,7 +104,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         private static TokenCredential CreateAzureCredential()
         {
-            var clientId = Environment.GetEnvironmentVariable("AZURE_CLIENT_ID");
+            var clientId = Environment.GetEnvironmentVariable(AppServiceSettings.AzureClientIdVariableName);
             // When a client id is set, authentication uses only that user-assigned managed
             // identity; otherwise DefaultAzureCredential tries its usual chain.
             if (!string.IsNullOrWhiteSpace(clientId))

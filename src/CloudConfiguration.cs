@@ -90,7 +90,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
                                 }
 
                                 // The instance id environment variable is present for App Service deployments
-                                string instanceId = Environment.GetEnvironmentVariable("WEBSITE_INSTANCE_ID");
+                                string instanceId = Environment.GetEnvironmentVariable(AppServiceSettings.WebsiteInstanceIdVariableName);
                                 // Order matters: a cloud role wins even if WEBSITE_INSTANCE_ID is
                                 // set, and App Service is checked before web hosting because an
                                 // App Service site also has an HttpContext and would otherwise
