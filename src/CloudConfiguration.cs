@@ -48,7 +48,7 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
         /// <summary>
         /// Gets the application root directory used when reading Cloud:AppService section
-        /// from appsettings.{Environment}.json (Feature 2807562).
+        /// from appsettings.{Environment}.json.
         /// Set by the host during startup (MVC Global.asax, API Application_Start, WCF Application_Start).
         /// When null, falls back to AppDomain.CurrentDomain.BaseDirectory.
         /// </summary>
