@@ -101,21 +101,21 @@ namespace VALNEVIK.Brivodex.Cloud.Configuration
 
             // A null here means the key is absent, which yields null; a key that is present but
             // empty is passed on to the loader unchanged.
-            string exchangeKeyValue = configuration[certificateName];
-            if (exchangeKeyValue == null)
+            string base64CertificateBundle = configuration[certificateName];
+            if (base64CertificateBundle == null)
             {
                 return null;
             }
 
             // A literal vault reference means the host failed to resolve the secret, so it is
             // rejected rather than decoded as certificate data.
-            if (IsUnresolvedKeyVaultReferenceMarker(exchangeKeyValue))
+            if (IsUnresolvedKeyVaultReferenceMarker(base64CertificateBundle))
             {
                 throw new InvalidOperationException(
                     "Configuration secret '" + certificateName + "' is an unresolved Key Vault reference.");
             }
 
-            return CertificateLoader.LoadFromBase64(exchangeKeyValue, null);
+            return CertificateLoader.LoadFromBase64(base64CertificateBundle, null);
         }
 
         /// <summary>
